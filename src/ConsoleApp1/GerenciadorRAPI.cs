@@ -45,7 +45,7 @@ namespace SendFileWMDC
 
         public void Desconectar()
         {
-            this.rapi.Disconnect();
+            rapi.Disconnect();
         }
     }
 }
